@@ -66,12 +66,10 @@ public class adMobManager : MonoBehaviour
 
         AdRequest adRequest = new AdRequest.Builder().Build();
 
-        // The handlers are attached after LoadAd, so a load that completes before they are added
-        // is not logged.
-        bView.LoadAd(adRequest);
-
         bView.OnAdLoaded += OnBannerViewedSuccessfuly;
         bView.OnAdFailedToLoad += OnBannerViewedUnsuccessfuly;
+
+        bView.LoadAd(adRequest);
 
 
     }
@@ -87,15 +85,16 @@ public class adMobManager : MonoBehaviour
 
     public void StartShowingBanner()
     {
-        // Each call builds a new BannerView and drops the reference to the previous one without
-        // destroying it.
+        HideBanner();
         RequestBanner();
     }
 
     public void HideBanner()
     {
-        // Throws if no banner was ever requested, since bView is still null.
-        bView.Destroy();
+        if (bView != null)
+        {
+            bView.Destroy();
+        }
     }
 
     // the next two functions are called when google ads are loaded

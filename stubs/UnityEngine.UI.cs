@@ -1,0 +1,7 @@
+// Stand-in for Unity's UI Text: only the text that it shows.
+namespace UnityEngine.UI;
+
+public class Text : MonoBehaviour
+{
+    public string text;
+}
