@@ -53,7 +53,6 @@ public class Tests
         ads.usingInterstitial = ads.usingBanner = ads.bannerFromStart = true;
         ads.gameObject.SendMessage("Start");
         Assert.Equal(Banner + "shown\n", output.ToString());
-        Assert.True(SpinWait.SpinUntil(() => output.ToString().Contains("Admob banner showed successfuly"), 5000));
         Assert.True(SpinWait.SpinUntil(() =>
         {
             ads.ShowInterAd();
@@ -62,6 +61,7 @@ public class Tests
         ads.StartShowingBanner();
         ads.HideBanner();
         Assert.Equal(2, Count(Banner + "destroyed"));
+        Assert.True(SpinWait.SpinUntil(() => Count("Admob banner showed successfuly") == 2, 5000));
         ads.OnApplicationQuit();
         Assert.Equal((3, 1), (Count(Banner + "destroyed"), Count(Interstitial + "destroyed")));
     }
