@@ -60,9 +60,9 @@ public class adMobManager : MonoBehaviour
 
     private void RequestBanner()
     {
-        string ultimateBannerID = "YOUR_ADMOB_BANNER_UNIT_ID";
+        string unitId = "YOUR_ADMOB_BANNER_UNIT_ID";
 
-        bView = new BannerView(ultimateBannerID, AdSize.SmartBanner, AdPosition.Bottom);
+        bView = new BannerView(unitId, AdSize.SmartBanner, AdPosition.Bottom);
 
         AdRequest adRequest = new AdRequest.Builder().Build();
 
